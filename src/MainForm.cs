@@ -1410,7 +1410,7 @@ namespace Gmail_Notifier_Pro
 				objClient.Credentials = new System.Net.NetworkCredential(txtUsername.Text.Trim(), txtPassword.Text.Trim());
 				// Credentials are set on the shared client, and ReloadAccount reuses them without
 				// setting them again.
-				string bytess = System.Text.Encoding.UTF8.GetString(objClient.DownloadData("https://mail.google.com/mail/feed/atom"));
+				string bytess = System.Text.Encoding.UTF8.GetString(objClient.DownloadData(My.MySettingsProperty.Settings.FeedUrl));
 				// Stripping the version and default namespace from the root element puts the
 				// feed's elements in no namespace, so the plain XPath "/feed/fullcount" and
 				// "/feed/entry" below match without an XmlNamespaceManager. This is an exact
@@ -1483,7 +1483,7 @@ namespace Gmail_Notifier_Pro
 					// An exact, non-prefix match on the subject column. A subject already listed
 					// is not added again, and ItemsCounter then finds no growth, so no balloon
 					// repeats for it.
-					System.Windows.Forms.ListViewItem blya = lvCollection.FindItemWithText(emailReceivedMess, false, 0);
+					System.Windows.Forms.ListViewItem blya = lvCollection.FindItemWithText(emailReceivedMess, false, 0, false);
 					if (!(blya == null))
 					{
 						ItemsCounter();
@@ -1525,7 +1525,7 @@ namespace Gmail_Notifier_Pro
 			XmlDocument MyXmlDocument = new XmlDocument();
 			try
 			{
-				string bytess = System.Text.Encoding.UTF8.GetString(objClient.DownloadData("https://mail.google.com/mail/feed/atom"));
+				string bytess = System.Text.Encoding.UTF8.GetString(objClient.DownloadData(My.MySettingsProperty.Settings.FeedUrl));
 				bytess = bytess.Replace("<feed version=\"0.3\" xmlns=\"http://purl.org/atom/ns#\">", "<feed>");
 				MyXmlDocument.LoadXml(bytess);
 
