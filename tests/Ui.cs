@@ -53,7 +53,9 @@ namespace Gmail_Notifier_Pro.Tests
 		{
 			My.MySettingsProperty.Settings["FeedUrl"] = "http://127.0.0.1:" + port + "/mail/feed/atom";
 			MainForm form = new MainForm();
-			Started(form);
+			// Mono's NotifyIcon(IContainer) does not join the form's components, so disposing the form
+			// leaves the tray icon to a finalizer that crashes the test host at exit. UiTest disposes it.
+			icons.Add(form.SysTray);
 			form.Show();
 			if (!open)
 				return form;
@@ -64,15 +66,6 @@ namespace Gmail_Notifier_Pro.Tests
 		}
 
 		static readonly List<NotifyIcon> icons = new List<NotifyIcon>();
-
-		/// <summary>
-		/// Mono's NotifyIcon(IContainer) does not join the container, so disposing the form leaves the
-		/// tray icon to a finalizer that crashes the test host at exit. UiTest disposes it instead.
-		/// </summary>
-		internal static void Started(MainForm form)
-		{
-			icons.Add(form.SysTray);
-		}
 
 		internal static void DisposeIcons()
 		{

@@ -18,7 +18,6 @@ namespace Gmail_Notifier_Pro.Tests
 			{
 				check.Stop();
 				MainForm form = Application.OpenForms.OfType<MainForm>().Single();
-				Ui.Started(form);
 				// Assertions thrown here would stop in the message loop, so what is seen is compared after it.
 				seen = string.Join(",", form.SysTray.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().Select(i => i.Text))
 					+ " tray:" + (form.SysTray.Visible && form.SysTray.Icon != null);
@@ -81,7 +80,6 @@ namespace Gmail_Notifier_Pro.Tests
 					form.Close();
 					return;
 				}
-				Ui.Started(form);
 				form.ExitToolStripMenuItem.PerformClick();
 			};
 			exit.Start();
