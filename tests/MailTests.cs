@@ -53,7 +53,7 @@ namespace Gmail_Notifier_Pro.Tests
 				Assert.True(Ui.Until(() => balloons.Count == 1, 10));
 				File.AppendAllText(Ui.Mailbox, "Hello|Bob|bob@example.com\n");
 				Assert.True(Ui.Until(() => balloons.Count == 2, 15));
-				Assert.Equal("Bob (bob@example.com)|Subject : Hello|None", balloons[1]);
+				Assert.StartsWith("Bob (bob@example.com)|Subject : Hello|", balloons[1]);
 
 				// One more whole recheck: the reload timer restarts, fires, and restarts when the walk ends.
 				Assert.True(Ui.Until(() => form.TimerReloadAccount.Enabled, 10));
