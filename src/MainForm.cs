@@ -1294,8 +1294,8 @@ namespace Gmail_Notifier_Pro
 				{
 					My.MySettingsProperty.Settings.Startup = false;
 					RegKey.DeleteValue("Gmail Notifier Pro");
-					RegKey.Close();
 				}
+				RegKey.Close();
 			}
 
 			if (cbAutoLogin.Checked == true)
@@ -1420,8 +1420,8 @@ namespace Gmail_Notifier_Pro
 
 				XmlNode xn = MyXmlDocument.SelectSingleNode("/feed/fullcount");
 				// fullcount sets the size of the three arrays below, and the loop writes one slot
-				// per entry at tempCounter. Feed entries and fullcount are expected to agree in
-				// number.
+				// per entry at tempCounter. The feed may list fewer entries than fullcount, so
+				// mailCount is then set to the number of entries read.
 				GlobalVariables.mailCount = Conversions.ToShort(xn.InnerText);
 
 				if (GlobalVariables.mailCount > 0)
@@ -1446,17 +1446,19 @@ namespace Gmail_Notifier_Pro
 						GlobalVariables.emailAdress[GlobalVariables.tempCounter] = xn.ChildNodes.Item(6).ChildNodes[1].InnerText;
 						GlobalVariables.tempCounter = (short)(GlobalVariables.tempCounter + 1);
 					}
+					GlobalVariables.mailCount = GlobalVariables.tempCounter;
 					// Reset to 0 so TimerDetect walks the freshly filled arrays from the first
 					// entry.
 					GlobalVariables.tempCounter = 0;
 				}
 				// Reached only when download and parse succeed. On an exception the message box is
-				// shown instead and no timer is started, so checking does not begin.
+				// shown instead, no timer is started, and PrepareLogin signs the form out again.
 				TimerDetect.Start();
 			}
 			catch (Exception ex)
 			{
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly);
+				PrepareLogin();
 			}
 		}
 
@@ -1548,15 +1550,17 @@ namespace Gmail_Notifier_Pro
 						GlobalVariables.emailAdress[GlobalVariables.tempCounter] = xn.ChildNodes.Item(6).ChildNodes[1].InnerText;
 						GlobalVariables.tempCounter = (short)(GlobalVariables.tempCounter + 1);
 					}
+					GlobalVariables.mailCount = GlobalVariables.tempCounter;
 					GlobalVariables.tempCounter = 0;
 				}
-				// On an exception this call is skipped, so neither timer is running afterwards and
-				// checking stops until the next login.
+				// On an exception this call is skipped, so neither timer is running afterwards, and
+				// PrepareLogin signs the form out until the next login.
 				RecollectInfos();
 			}
 			catch (Exception ex)
 			{
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly);
+				PrepareLogin();
 			}
 		}
 

@@ -30,6 +30,22 @@ namespace Gmail_Notifier_Pro.Tests
 		}
 
 		[Fact]
+		public void SignInWalksOnlyTheEntriesTheFeedLists()
+		{
+			// The feed lists 20 of these 21 messages, and its fullcount says 21.
+			Ui.Fresh(Enumerable.Range(1, 21).Select(n => "Mail " + n + "|Ann|ann@example.com").ToArray());
+			using (MainForm form = Ui.Start())
+			{
+				form.TimerDetect.Interval = 50;
+				var balloons = Ui.Balloons(form);
+				Ui.SignIn(form);
+				Assert.True(Ui.Until(() => form.TimerReloadAccount.Enabled, 10));
+				Assert.Equal(Enumerable.Range(1, 20).Select(n => "Mail " + n), Subjects(form));
+				Assert.Equal(20, balloons.Count);
+			}
+		}
+
+		[Fact]
 		public void WrongPasswordShowsTheErrorAndStartsNoCheck()
 		{
 			Ui.Fresh("Welcome|Ann|ann@example.com");

@@ -1,7 +1,8 @@
 // Stand-in for the mail service's Atom feed, which this machine cannot reach. It serves one
 // account's mailbox at /mail/feed/atom on 127.0.0.1, behind Basic credentials, as the Atom 0.3
 // document that MainForm parses. The mailbox is a plain file read afresh on each request, one
-// message a line: subject|sender's name|sender's address.
+// message a line: subject|sender's name|sender's address. As the service does, the feed lists at
+// most 20 entries, while fullcount counts every message.
 //
 //   mono FeedServer.exe PORT USER PASSWORD MAILBOX
 using System;
@@ -73,7 +74,8 @@ namespace Stubs
 				string[] fields = line.Split('|');
 				if (fields.Length < 3)
 					continue;
-				count++;
+				if (++count > 20)
+					continue;
 				entries.Append("<entry><title>" + SecurityElement.Escape(fields[0]) + "</title><summary></summary>"
 					+ "<link rel=\"alternate\" href=\"http://127.0.0.1/mail\" type=\"text/html\" />"
 					+ "<modified>" + now + "</modified><issued>" + now + "</issued><id>tag:mailbox," + count + "</id>"
