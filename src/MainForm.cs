@@ -353,7 +353,7 @@ namespace Gmail_Notifier_Pro
 			//radioDefault
 			//
 			this.radioDefault.Checked = true;
-			this.radioDefault.Image = global::Gmail_Notifier_Pro.My.Resources.Resources.Diefault;
+			this.radioDefault.Image = global::Gmail_Notifier_Pro.My.Resources.Resources.Default;
 			this.radioDefault.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
 			this.radioDefault.Location = new global::System.Drawing.Point(6, 22);
 			this.radioDefault.Name = "radioDefault";
@@ -552,16 +552,16 @@ namespace Gmail_Notifier_Pro
 				// Designer assignments go through this setter. Replacing the control moves the
 				// Click handler from the old instance to the new one, so the handler stays
 				// attached exactly once.
-				EventHandler value_default = new EventHandler(btnLogin_Click);
+				EventHandler handler = new EventHandler(btnLogin_Click);
 				if (_btnLogin != null)
 				{
-					_btnLogin.Click -= value_default;
+					_btnLogin.Click -= handler;
 				}
 
 				_btnLogin = value;
 				if (_btnLogin != null)
 				{
-					_btnLogin.Click += value_default;
+					_btnLogin.Click += handler;
 				}
 			}
 		}
@@ -661,19 +661,19 @@ namespace Gmail_Notifier_Pro
 			set
 			{
 				// Both tray handlers move together when the NotifyIcon instance is replaced.
-				MouseEventHandler value_default = new MouseEventHandler(SysTray_MouseDoubleClick);
-				EventHandler value_default1 = new EventHandler(SysTray_BalloonTipClicked);
+				MouseEventHandler doubleClickHandler = new MouseEventHandler(SysTray_MouseDoubleClick);
+				EventHandler balloonClickHandler = new EventHandler(SysTray_BalloonTipClicked);
 				if (_SysTray != null)
 				{
-					_SysTray.MouseDoubleClick -= value_default;
-					_SysTray.BalloonTipClicked -= value_default1;
+					_SysTray.MouseDoubleClick -= doubleClickHandler;
+					_SysTray.BalloonTipClicked -= balloonClickHandler;
 				}
 
 				_SysTray = value;
 				if (_SysTray != null)
 				{
-					_SysTray.MouseDoubleClick += value_default;
-					_SysTray.BalloonTipClicked += value_default1;
+					_SysTray.MouseDoubleClick += doubleClickHandler;
+					_SysTray.BalloonTipClicked += balloonClickHandler;
 				}
 			}
 		}
@@ -744,16 +744,16 @@ namespace Gmail_Notifier_Pro
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value_default = new EventHandler(TimerDetect_Tick);
+				EventHandler handler = new EventHandler(TimerDetect_Tick);
 				if (_TimerDetect != null)
 				{
-					_TimerDetect.Tick -= value_default;
+					_TimerDetect.Tick -= handler;
 				}
 
 				_TimerDetect = value;
 				if (_TimerDetect != null)
 				{
-					_TimerDetect.Tick += value_default;
+					_TimerDetect.Tick += handler;
 				}
 			}
 		}
@@ -768,16 +768,16 @@ namespace Gmail_Notifier_Pro
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value_default = new EventHandler(TimerReloadAccount_Tick);
+				EventHandler handler = new EventHandler(TimerReloadAccount_Tick);
 				if (_TimerReloadAccount != null)
 				{
-					_TimerReloadAccount.Tick -= value_default;
+					_TimerReloadAccount.Tick -= handler;
 				}
 
 				_TimerReloadAccount = value;
 				if (_TimerReloadAccount != null)
 				{
-					_TimerReloadAccount.Tick += value_default;
+					_TimerReloadAccount.Tick += handler;
 				}
 			}
 		}
@@ -1030,16 +1030,16 @@ namespace Gmail_Notifier_Pro
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value_default = new EventHandler(btnSaveSettings_Click);
+				EventHandler handler = new EventHandler(btnSaveSettings_Click);
 				if (_btnSaveSettings != null)
 				{
-					_btnSaveSettings.Click -= value_default;
+					_btnSaveSettings.Click -= handler;
 				}
 
 				_btnSaveSettings = value;
 				if (_btnSaveSettings != null)
 				{
-					_btnSaveSettings.Click += value_default;
+					_btnSaveSettings.Click += handler;
 				}
 			}
 		}
@@ -1068,16 +1068,16 @@ namespace Gmail_Notifier_Pro
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value_default = new EventHandler(ShowSettingsToolStripMenuItem_Click);
+				EventHandler handler = new EventHandler(ShowSettingsToolStripMenuItem_Click);
 				if (_ShowSettingsToolStripMenuItem != null)
 				{
-					_ShowSettingsToolStripMenuItem.Click -= value_default;
+					_ShowSettingsToolStripMenuItem.Click -= handler;
 				}
 
 				_ShowSettingsToolStripMenuItem = value;
 				if (_ShowSettingsToolStripMenuItem != null)
 				{
-					_ShowSettingsToolStripMenuItem.Click += value_default;
+					_ShowSettingsToolStripMenuItem.Click += handler;
 				}
 			}
 		}
@@ -1106,16 +1106,16 @@ namespace Gmail_Notifier_Pro
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value_default = new EventHandler(ExitToolStripMenuItem_Click);
+				EventHandler handler = new EventHandler(ExitToolStripMenuItem_Click);
 				if (_ExitToolStripMenuItem != null)
 				{
-					_ExitToolStripMenuItem.Click -= value_default;
+					_ExitToolStripMenuItem.Click -= handler;
 				}
 
 				_ExitToolStripMenuItem = value;
 				if (_ExitToolStripMenuItem != null)
 				{
-					_ExitToolStripMenuItem.Click += value_default;
+					_ExitToolStripMenuItem.Click += handler;
 				}
 			}
 		}
@@ -1130,16 +1130,16 @@ namespace Gmail_Notifier_Pro
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value_default = new EventHandler(AboutToolStripMenuItem_Click);
+				EventHandler handler = new EventHandler(AboutToolStripMenuItem_Click);
 				if (_AboutToolStripMenuItem != null)
 				{
-					_AboutToolStripMenuItem.Click -= value_default;
+					_AboutToolStripMenuItem.Click -= handler;
 				}
 
 				_AboutToolStripMenuItem = value;
 				if (_AboutToolStripMenuItem != null)
 				{
-					_AboutToolStripMenuItem.Click += value_default;
+					_AboutToolStripMenuItem.Click += handler;
 				}
 			}
 		}
@@ -1410,13 +1410,13 @@ namespace Gmail_Notifier_Pro
 				objClient.Credentials = new System.Net.NetworkCredential(txtUsername.Text.Trim(), txtPassword.Text.Trim());
 				// Credentials are set on the shared client, and ReloadAccount reuses them without
 				// setting them again.
-				string bytess = System.Text.Encoding.UTF8.GetString(objClient.DownloadData(My.MySettingsProperty.Settings.FeedUrl));
+				string feedXml = System.Text.Encoding.UTF8.GetString(objClient.DownloadData(My.MySettingsProperty.Settings.FeedUrl));
 				// Stripping the version and default namespace from the root element puts the
 				// feed's elements in no namespace, so the plain XPath "/feed/fullcount" and
 				// "/feed/entry" below match without an XmlNamespaceManager. This is an exact
 				// string match, so a root tag written any other way is left unchanged.
-				bytess = bytess.Replace("<feed version=\"0.3\" xmlns=\"http://purl.org/atom/ns#\">", "<feed>");
-				MyXmlDocument.LoadXml(bytess);
+				feedXml = feedXml.Replace("<feed version=\"0.3\" xmlns=\"http://purl.org/atom/ns#\">", "<feed>");
+				MyXmlDocument.LoadXml(feedXml);
 
 				XmlNode xn = MyXmlDocument.SelectSingleNode("/feed/fullcount");
 				// fullcount sets the size of the three arrays below, and the loop writes one slot
@@ -1485,8 +1485,8 @@ namespace Gmail_Notifier_Pro
 					// An exact, non-prefix match on the subject column. A subject already listed
 					// is not added again, and ItemsCounter then finds no growth, so no balloon
 					// repeats for it.
-					System.Windows.Forms.ListViewItem blya = lvCollection.FindItemWithText(emailReceivedMess, false, 0, false);
-					if (!(blya == null))
+					System.Windows.Forms.ListViewItem listedItem = lvCollection.FindItemWithText(emailReceivedMess, false, 0, false);
+					if (!(listedItem == null))
 					{
 						ItemsCounter();
 						GlobalVariables.tempCounter = (short)(GlobalVariables.tempCounter + 1);
@@ -1527,9 +1527,9 @@ namespace Gmail_Notifier_Pro
 			XmlDocument MyXmlDocument = new XmlDocument();
 			try
 			{
-				string bytess = System.Text.Encoding.UTF8.GetString(objClient.DownloadData(My.MySettingsProperty.Settings.FeedUrl));
-				bytess = bytess.Replace("<feed version=\"0.3\" xmlns=\"http://purl.org/atom/ns#\">", "<feed>");
-				MyXmlDocument.LoadXml(bytess);
+				string feedXml = System.Text.Encoding.UTF8.GetString(objClient.DownloadData(My.MySettingsProperty.Settings.FeedUrl));
+				feedXml = feedXml.Replace("<feed version=\"0.3\" xmlns=\"http://purl.org/atom/ns#\">", "<feed>");
+				MyXmlDocument.LoadXml(feedXml);
 
 				XmlNode xn = MyXmlDocument.SelectSingleNode("/feed/fullcount");
 				GlobalVariables.mailCount = Conversions.ToShort(xn.InnerText);
@@ -1578,11 +1578,11 @@ namespace Gmail_Notifier_Pro
 		public void ItemsCounter()
 		{
 			int lstItemsTotal = lvCollection.Items.Count;
-			int lstCount;
+			int lastIndex;
 			if (lstItemsTotal > ItmCounter)
 			{
 				ItmCounter = ItmCounter + 1;
-				lstCount = lstItemsTotal - 1;
+				lastIndex = lstItemsTotal - 1;
 				if (radioNone.Checked)
 					SysTray.BalloonTipIcon = ToolTipIcon.None;
 				else if (radioInfo.Checked)
@@ -1594,8 +1594,8 @@ namespace Gmail_Notifier_Pro
 
 				// SubItems 1 and 2 hold the name and address added in TimerDetect, and SubItems 0
 				// holds the subject.
-				SysTray.BalloonTipTitle = lvCollection.Items[lstCount].SubItems[1].Text.ToString() + " (" + lvCollection.Items[lstCount].SubItems[2].Text.ToString() + ")";
-				SysTray.BalloonTipText = "Subject : " + lvCollection.Items[lstCount].SubItems[0].Text.ToString();
+				SysTray.BalloonTipTitle = lvCollection.Items[lastIndex].SubItems[1].Text.ToString() + " (" + lvCollection.Items[lastIndex].SubItems[2].Text.ToString() + ")";
+				SysTray.BalloonTipText = "Subject : " + lvCollection.Items[lastIndex].SubItems[0].Text.ToString();
 
 				// Background mode returns at once, so the UI thread is not held while the sound
 				// plays.

@@ -67,9 +67,9 @@ namespace Gmail_Notifier_Pro.My.Resources
 			get { return (Bitmap)resourceMan.GetObject("Chrome"); }
 		}
 
-		internal static Bitmap Diefault
+		internal static Bitmap Default
 		{
-			get { return (Bitmap)resourceMan.GetObject("Diefault"); }
+			get { return (Bitmap)resourceMan.GetObject("Default"); }
 		}
 
 		internal static Bitmap Firefox
