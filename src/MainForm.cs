@@ -1275,18 +1275,16 @@ namespace Gmail_Notifier_Pro
 			if (cbStartup.Checked == true)
 			{
 				My.MySettingsProperty.Settings.Startup = true;
-				Microsoft.Win32.RegistryKey RegKey = default(Microsoft.Win32.RegistryKey);
 				// A value under this Run key starts the executable when the current user signs in
 				// to Windows.
-				RegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-				RegKey.SetValue("Gmail Notifier Pro", Application.ExecutablePath.ToString());
+				Microsoft.Win32.RegistryKey RegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+				RegKey.SetValue("Gmail Notifier Pro", Application.ExecutablePath);
 				RegKey.Close();
 			}
 			else if (cbStartup.Checked == false)
 			{
 				My.MySettingsProperty.Settings.Startup = false;
-				Microsoft.Win32.RegistryKey RegKey = default(Microsoft.Win32.RegistryKey);
-				RegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+				Microsoft.Win32.RegistryKey RegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
 				// Removed only when present, since DeleteValue throws for a missing name.
 				if (RegKey.GetValue("Gmail Notifier Pro") == null)
 					My.MySettingsProperty.Settings.Startup = false;
@@ -1426,24 +1424,20 @@ namespace Gmail_Notifier_Pro
 
 				if (GlobalVariables.mailCount > 0)
 				{
-					// mailCount - 1 + 1 is simply mailCount, so a fullcount of 3 gives arrays of
-					// length 3, indexed 0 to 2.
-					GlobalVariables.emailFrom = new string[GlobalVariables.mailCount - 1 + 1];
-					GlobalVariables.emailMessages = new string[GlobalVariables.mailCount - 1 + 1];
-					GlobalVariables.emailAdress = new string[GlobalVariables.mailCount - 1 + 1];
+					GlobalVariables.emailFrom = new string[GlobalVariables.mailCount];
+					GlobalVariables.emailMessages = new string[GlobalVariables.mailCount];
+					GlobalVariables.emailAdress = new string[GlobalVariables.mailCount];
 					XmlNodeList nodes = MyXmlDocument.SelectNodes("/feed/entry");
-					xn = MyXmlDocument.SelectSingleNode("title");
 
 					foreach (XmlNode node in nodes)
 					{
-						xn = node;
-						GlobalVariables.emailMessages[GlobalVariables.tempCounter] = xn.ChildNodes.Item(0).InnerText;
+						GlobalVariables.emailMessages[GlobalVariables.tempCounter] = node.ChildNodes.Item(0).InnerText;
 						// This relies on the entry's child order. Child 0 is read as the subject,
 						// and child 6 as an element whose first two children are the sender name
 						// and address. A feed with a different child layout would read the wrong
 						// text or throw.
-						GlobalVariables.emailFrom[GlobalVariables.tempCounter] = xn.ChildNodes.Item(6).ChildNodes[0].InnerText;
-						GlobalVariables.emailAdress[GlobalVariables.tempCounter] = xn.ChildNodes.Item(6).ChildNodes[1].InnerText;
+						GlobalVariables.emailFrom[GlobalVariables.tempCounter] = node.ChildNodes.Item(6).ChildNodes[0].InnerText;
+						GlobalVariables.emailAdress[GlobalVariables.tempCounter] = node.ChildNodes.Item(6).ChildNodes[1].InnerText;
 						GlobalVariables.tempCounter = (short)(GlobalVariables.tempCounter + 1);
 					}
 					GlobalVariables.mailCount = GlobalVariables.tempCounter;
@@ -1486,7 +1480,7 @@ namespace Gmail_Notifier_Pro
 					// is not added again, and ItemsCounter then finds no growth, so no balloon
 					// repeats for it.
 					System.Windows.Forms.ListViewItem listedItem = lvCollection.FindItemWithText(emailReceivedMess, false, 0, false);
-					if (!(listedItem == null))
+					if (listedItem != null)
 					{
 						ItemsCounter();
 						GlobalVariables.tempCounter = (short)(GlobalVariables.tempCounter + 1);
@@ -1536,18 +1530,16 @@ namespace Gmail_Notifier_Pro
 
 				if (GlobalVariables.mailCount > 0)
 				{
-					GlobalVariables.emailFrom = new string[GlobalVariables.mailCount - 1 + 1];
-					GlobalVariables.emailMessages = new string[GlobalVariables.mailCount - 1 + 1];
-					GlobalVariables.emailAdress = new string[GlobalVariables.mailCount - 1 + 1];
+					GlobalVariables.emailFrom = new string[GlobalVariables.mailCount];
+					GlobalVariables.emailMessages = new string[GlobalVariables.mailCount];
+					GlobalVariables.emailAdress = new string[GlobalVariables.mailCount];
 					XmlNodeList nodes = MyXmlDocument.SelectNodes("/feed/entry");
-					xn = MyXmlDocument.SelectSingleNode("title");
 
 					foreach (XmlNode node in nodes)
 					{
-						xn = node;
-						GlobalVariables.emailMessages[GlobalVariables.tempCounter] = xn.ChildNodes.Item(0).InnerText;
-						GlobalVariables.emailFrom[GlobalVariables.tempCounter] = xn.ChildNodes.Item(6).ChildNodes[0].InnerText;
-						GlobalVariables.emailAdress[GlobalVariables.tempCounter] = xn.ChildNodes.Item(6).ChildNodes[1].InnerText;
+						GlobalVariables.emailMessages[GlobalVariables.tempCounter] = node.ChildNodes.Item(0).InnerText;
+						GlobalVariables.emailFrom[GlobalVariables.tempCounter] = node.ChildNodes.Item(6).ChildNodes[0].InnerText;
+						GlobalVariables.emailAdress[GlobalVariables.tempCounter] = node.ChildNodes.Item(6).ChildNodes[1].InnerText;
 						GlobalVariables.tempCounter = (short)(GlobalVariables.tempCounter + 1);
 					}
 					GlobalVariables.mailCount = GlobalVariables.tempCounter;
@@ -1578,11 +1570,10 @@ namespace Gmail_Notifier_Pro
 		public void ItemsCounter()
 		{
 			int lstItemsTotal = lvCollection.Items.Count;
-			int lastIndex;
 			if (lstItemsTotal > ItmCounter)
 			{
 				ItmCounter = ItmCounter + 1;
-				lastIndex = lstItemsTotal - 1;
+				int lastIndex = lstItemsTotal - 1;
 				if (radioNone.Checked)
 					SysTray.BalloonTipIcon = ToolTipIcon.None;
 				else if (radioInfo.Checked)
@@ -1594,16 +1585,13 @@ namespace Gmail_Notifier_Pro
 
 				// SubItems 1 and 2 hold the name and address added in TimerDetect, and SubItems 0
 				// holds the subject.
-				SysTray.BalloonTipTitle = lvCollection.Items[lastIndex].SubItems[1].Text.ToString() + " (" + lvCollection.Items[lastIndex].SubItems[2].Text.ToString() + ")";
-				SysTray.BalloonTipText = "Subject : " + lvCollection.Items[lastIndex].SubItems[0].Text.ToString();
+				SysTray.BalloonTipTitle = lvCollection.Items[lastIndex].SubItems[1].Text + " (" + lvCollection.Items[lastIndex].SubItems[2].Text + ")";
+				SysTray.BalloonTipText = "Subject : " + lvCollection.Items[lastIndex].SubItems[0].Text;
 
 				// Background mode returns at once, so the UI thread is not held while the sound
 				// plays.
 				My.MyProject.Computer.Audio.Play(My.Resources.Resources.alert, AudioPlayMode.Background);
 				SysTray.ShowBalloonTip(8000);
-			}
-			else
-			{
 			}
 		}
 		private void SysTray_BalloonTipClicked(object sender, EventArgs e)
